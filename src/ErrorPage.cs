@@ -24,7 +24,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView
         private LinkLabel errorDescriptionLinkLabel;
 
         static ResourceManager manager =
-            new ResourceManager("NI.UpdateWizard.UpdateView.Properties.Resources", Assembly.GetExecutingAssembly());
+            new ResourceManager("TELRAVIK.UpdateWizard.UpdateView.Properties.Resources", Assembly.GetExecutingAssembly());
 
         public ErrorPage()
         {

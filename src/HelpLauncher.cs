@@ -40,7 +40,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView
         public void LaunchHelp(Control control)
         {
             if (File.Exists(helpFileLocation))
-                Help.ShowHelp(GetHelpForm(), helpFileLocation, HelpNavigator.TableOfContents);
+                Help.ShowHelp(GetHelpForm(), helpFileLocation);
             else
                  ShowHelpErrorMessage(control);
         }

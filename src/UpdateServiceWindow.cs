@@ -1,5 +1,4 @@
 using System;
-using NationalInstruments.Utility;
 
 namespace TELRAVIK.UpdateWizard.UpdateView
 {
@@ -358,6 +357,17 @@ namespace TELRAVIK.UpdateWizard.UpdateView
             // The type is stored before the notification is shown, so a click always sees the
             // matching action.
             currentNotification = required ? Common.UserNotificationType.UpdateServiceUpdateRequired : Common.UserNotificationType.UpdateServiceUpdateAvailable;
+            this.usXtraNotificationControl.SetNotificationToDisplay(currentNotification);
+            HideProgressView();
+            ShowUserNotification();
+        }
+
+        /// <summary>
+        /// Shows the banner whose button asks for the restart.
+        /// </summary>
+        public void ShowRebootRequired()
+        {
+            currentNotification = Common.UserNotificationType.SystemRebootRequired;
             this.usXtraNotificationControl.SetNotificationToDisplay(currentNotification);
             HideProgressView();
             ShowUserNotification();

@@ -57,6 +57,15 @@ namespace TELRAVIK.UpdateWizard.UpdateView.Controls
             }
         }
 
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (e.Button == MouseButtons.Left && this.ViewInfo.TextRect.Contains(e.Location))
+            {
+                this.OnClickHyperlink(EventArgs.Empty);
+            }
+        }
+
         protected override void OnMouseMove(MouseEventArgs e)
         {
             this.UpdateCurrentCursor(e.Location);

@@ -1,0 +1,10 @@
+using StructureMap;
+
+namespace TELRAVIK.UpdateWizard.Common
+{
+    [PluginFamily("Default")]
+    public interface IUpdateServiceAccessMode
+    {
+        bool IsEnabled();
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace TELRAVIK.UpdateWizard.UpdateEngine
+{
+    /// <summary>
+    /// The update server could not be reached or answered with an error.
+    /// </summary>
+    public class UpdateServerException : Exception
+    {
+        public UpdateServerException(string message, Exception inner)
+            : base(message, inner)
+        {
+        }
+    }
+}
