@@ -175,6 +175,8 @@ namespace TELRAVIK.UpdateWizard.UpdateView.Controls
         public void SetNotificationToDisplay(TELRAVIK.UpdateWizard.Common.UserNotificationType type)
         {
             BorderStyle = BorderStyle.FixedSingle;
+            // DisplayErrorMessage hides the button; every banner of this kind shows it again.
+            this.actionButton.Visible = true;
             switch (type)
             {
                 case UserNotificationType.SelfUpdateOptional:
