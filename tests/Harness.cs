@@ -149,6 +149,8 @@ namespace UpdateService.Tests
 
         static Ui()
         {
+            // Every UI run needs the configured ObjectFactory and the stand-ins.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Harness).TypeHandle);
             Thread thread = new Thread(() =>
             {
                 foreach (Action action in Work.GetConsumingEnumerable())

@@ -31,8 +31,21 @@ namespace TELRAVIK.UpdateWizard.UpdatePresentation
         private bool checkSucceeded;
         private bool rebootRequested;
         private bool closed;
+        private IUpdateServiceView view;
 
-        public IUpdateServiceView View { get; set; }
+        /// <summary>
+        /// A new window starts afresh: work begun for an earlier window no longer reaches it.
+        /// </summary>
+        public IUpdateServiceView View
+        {
+            get { return view; }
+            set
+            {
+                view = value;
+                running = null;
+                closed = false;
+            }
+        }
 
         private static UpdateEngine.UpdateEngine Engine
         {
@@ -359,9 +372,10 @@ namespace TELRAVIK.UpdateWizard.UpdatePresentation
         private Action<Action> CaptureUiThread()
         {
             SynchronizationContext ui = SynchronizationContext.Current ?? new SynchronizationContext();
+            IUpdateServiceView owner = View;
             return action => ui.Post(state =>
             {
-                if (closed)
+                if (closed || owner != View)
                 {
                     return;
                 }
