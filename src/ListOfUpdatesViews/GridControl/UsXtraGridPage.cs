@@ -345,10 +345,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView.ListOfUpdatesViews.GridControl
 
                 if (inclusiveControl != null)
                 {
-                    if (inclusiveControl.DisabledDueToInclusion)
-                    {
-                        DisableIfIncluded(inclusiveControl);
-                    }
+                    DisableIfIncluded(inclusiveControl);
                     if (inclusiveControl.Checked || inclusiveControl.DisabledDueToInclusion)
                     {
                         included = true;
