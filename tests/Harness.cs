@@ -50,8 +50,10 @@ namespace UpdateService.Tests
             ServerUrl = "http://127.0.0.1:" + port + "/";
             server = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --catalogue \"{2}\" --reports \"{3}\"",
                 Path.Combine(Root, "stubs", "UpdateServer", "bin", "Debug", "net48", "UpdateServer.exe"), port, Catalogue, Work))
-                { UseShellExecute = false, RedirectStandardOutput = true });
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { server.Kill(); } catch { } };
+                { UseShellExecute = false });
+            EventHandler stop = (s, e) => { try { server.Kill(); } catch { } };
+            AppDomain.CurrentDomain.ProcessExit += stop;
+            AppDomain.CurrentDomain.DomainUnload += stop;
             UpdateConfig.ServerUrl = ServerUrl;
             WaitForServer();
 
