@@ -257,6 +257,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView
             this.ShowInTaskbar = false;
             this.Text = "Update Service Preferences";
             this.Load += new System.EventHandler(this.UpdateOptionsDialog_Load);
+            this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.helpButton_Click);
             this.optionsSystemTabPage.ResumeLayout(false);
             this.optionsSystemOptionsGroupBox.ResumeLayout(false);
             this.optionsSystemOptionsGroupBox.PerformLayout();

@@ -183,16 +183,11 @@ namespace UpdateService.Tests
                 {
                     try
                     {
-                        while (step < steps.Length && steps[step]())
+                        while (error == null && step < steps.Length && steps[step]())
                         {
                             step++;
                         }
-                        if (step == steps.Length)
-                        {
-                            timer.Stop();
-                            CloseAll();
-                        }
-                        else if (DateTime.Now > deadline)
+                        if (error == null && step < steps.Length && DateTime.Now > deadline)
                         {
                             throw new TimeoutException("step " + step + " did not finish");
                         }
@@ -200,15 +195,26 @@ namespace UpdateService.Tests
                     catch (Exception ex)
                     {
                         error = error ?? ex;
-                        timer.Stop();
-                        CloseAll();
+                    }
+                    if (error != null || step == steps.Length)
+                    {
+                        // One form a tick, the top one first: Mono does not close a form under an open modal dialog.
+                        Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
+                        if (top == null)
+                        {
+                            timer.Stop();
+                        }
+                        else
+                        {
+                            top.Close();
+                        }
                     }
                 };
                 timer.Start();
                 try
                 {
                     start();
-                    while (step < steps.Length && error == null)
+                    while (timer.Enabled && DateTime.Now < deadline.AddSeconds(10))
                     {
                         Application.DoEvents();
                         Thread.Sleep(20);
@@ -274,14 +280,6 @@ namespace UpdateService.Tests
         {
             FieldInfo boxText = control.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             return control.Text + "\n" + (boxText == null ? "" : boxText.GetValue(control) + "\n") + string.Join("\n", control.Controls.Cast<Control>().Select(AllText));
-        }
-
-        private static void CloseAll()
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
-            {
-                f.Close();
-            }
         }
     }
 }
