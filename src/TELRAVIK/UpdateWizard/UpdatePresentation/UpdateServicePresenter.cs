@@ -174,11 +174,13 @@ namespace TELRAVIK.UpdateWizard.UpdatePresentation
             {
                 bool critical = notifications.Exists(
                     notification => notification.Severity == NotificationSeverity.Critical);
-                if (!page.DisplayNewNotificationsMessage(critical))
+                bool goOn = page.DisplayNewNotificationsMessage(critical);
+                // The user has now been told of them: the next Install does not ask again.
+                engine.MarkNotificationsSeen(notifications);
+                if (!goOn)
                 {
                     return;
                 }
-                engine.MarkNotificationsSeen(notifications);
             }
             if (IsElevationNeeded() && !page.DisplayElevationMessage())
             {
