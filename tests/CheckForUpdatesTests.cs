@@ -2,12 +2,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using TELRAVIK.UpdateWizard.Common;
 using TELRAVIK.UpdateWizard.UpdatePresentation;
 using TELRAVIK.UpdateWizard.UpdateView;
+using TELRAVIK.UpdateWizard.UpdateView.Controls;
 using TELRAVIK.UpdateWizard.UpdateView.ListOfUpdatesViews.GridControl;
 using TELRAVIK.UpdateWizard.UpdateView.Properties;
 using Xunit;
@@ -36,7 +38,11 @@ namespace UpdateService.Tests
                     Assert.Contains(Resources.Notification_UrgentUpdate, Description());
                     Grid().CurrentCell = Row("Analysis Runtime 3.2").Cells[2];
                     Assert.Contains("Corrects rounding", Description());
-                }));
+                    HyperlinkControl link = Descendants(Harness.Field<Control>(Page(), "usXtraUpdateDescription1")).OfType<HyperlinkControl>().First();
+                    typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link,
+                        new object[] { new MouseEventArgs(MouseButtons.Left, 1, link.ViewInfo.TextRect.X + 1, link.ViewInfo.TextRect.Y + 1, 0) });
+                }),
+                Ui.Until(() => Harness.Log().Contains("xdg-open https://updates.example/notifications/analysis-rounding")));
             Assert.Equal(new[] { Resources.CheckingForUpdates_CheckingWeb, Resources.CheckingForUpdates_CollectingInformation, Resources.CheckingForUpdates_ProcessingResults }, texts);
         }
 
@@ -138,6 +144,11 @@ namespace UpdateService.Tests
         internal static DataGridViewRow Row(string title)
         {
             return Grid().Rows.Cast<DataGridViewRow>().First(r => ((string)r.Cells[2].Value).EndsWith(title));
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }
 
         internal static string Description()
