@@ -174,13 +174,11 @@ namespace TELRAVIK.UpdateWizard.UpdatePresentation
             {
                 bool critical = notifications.Exists(
                     notification => notification.Severity == NotificationSeverity.Critical);
-                bool goOn = page.DisplayNewNotificationsMessage(critical);
-                // The user has now been told of them: the next Install does not ask again.
-                engine.MarkNotificationsSeen(notifications);
-                if (!goOn)
+                if (!page.DisplayNewNotificationsMessage(critical))
                 {
                     return;
                 }
+                engine.MarkNotificationsSeen(notifications);
             }
             if (IsElevationNeeded() && !page.DisplayElevationMessage())
             {
