@@ -100,7 +100,7 @@ namespace UpdateService.Tests
         public void AboutShowsTheLastCheckAndInstallDates()
         {
             List<string> seen = new List<string>();
-            object old = Swap("LastInstallDate", "2021-03-04T05:06:00");
+            object old = ServiceStateTests.Set(Registry.CurrentUser, "LastInstallDate", "2021-03-04T05:06:00");
             try
             {
                 Ui.Window(
@@ -111,7 +111,7 @@ namespace UpdateService.Tests
             }
             finally
             {
-                Swap("LastInstallDate", old);
+                ServiceStateTests.Set(Registry.CurrentUser, "LastInstallDate", old);
             }
             Assert.Contains(string.Format(R.AboutLastCheck, DateTime.Now.ToString("d")), seen[0]);
             Assert.Contains(string.Format(R.AboutLastInstall, new DateTime(2021, 3, 4, 5, 6, 0).ToString("g")), seen[0]);
@@ -164,26 +164,8 @@ namespace UpdateService.Tests
         /// <summary>Notifications count as unread again.</summary>
         private static int Fresh()
         {
-            Swap("SeenNotifications", null);
+            ServiceStateTests.Set(Registry.CurrentUser, "SeenNotifications", null);
             return Harness.Log().Length;
-        }
-
-        /// <summary>Sets (null: deletes) a value of the user's state and returns the old one.</summary>
-        private static object Swap(string name, object value)
-        {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(UpdateConstants.RegistryKey))
-            {
-                object old = key.GetValue(name);
-                if (value == null)
-                {
-                    key.DeleteValue(name, false);
-                }
-                else
-                {
-                    key.SetValue(name, value);
-                }
-                return old;
-            }
         }
 
         private static List<string> Installs(int start)

@@ -125,7 +125,7 @@ namespace UpdateService.Tests
         }
 
         /// <summary>Sets (null: deletes) a value under the program's key; returns the old one.</summary>
-        private static object Set(RegistryKey hive, string name, object value)
+        internal static object Set(RegistryKey hive, string name, object value)
         {
             using (RegistryKey key = hive.CreateSubKey(UpdateConstants.RegistryKey))
             {
