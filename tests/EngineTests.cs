@@ -78,14 +78,14 @@ namespace UpdateService.Tests
             return Engine.Updates.Single(u => u.Id == id);
         }
 
-        private static void Seed()
+        internal static void Seed()
         {
             Harness.Run("msiexec", "/seed \"" + Harness.Catalogue + "\"");
         }
 
         private class NoProgress : IInstallProgress
         {
-            public void Downloading(int current, int overall, string name, ulong sizeDownloaded, ulong sizeTotal, TimeSpan elapsed)
+            public void Downloading(int current, int overall, string name, ulong done, ulong total, TimeSpan elapsed)
             {
             }
 

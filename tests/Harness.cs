@@ -43,6 +43,7 @@ namespace UpdateService.Tests
             Environment.SetEnvironmentVariable("STUBS_LOG", StubsLog);
             Environment.SetEnvironmentVariable("SCHTASKS_DIR", Path.Combine(Work, "tasks"));
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Work, "registry"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Work);
             Registry.CurrentUser.DeleteSubKeyTree(UpdateConstants.RegistryKey, false);
             Run("msiexec", "/seed \"" + Catalogue + "\"");
 

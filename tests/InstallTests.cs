@@ -29,7 +29,7 @@ namespace UpdateService.Tests
         {
             int start = Fresh();
             List<string> texts = new List<string>();
-            string banner = null;
+            string banner = null, bar = null;
             try
             {
                 Ui.Window(
@@ -46,12 +46,14 @@ namespace UpdateService.Tests
                     Ui.Do(() =>
                     {
                         banner = Ui.AllText(Banner());
+                        ProgressBar b = Harness.Field<ProgressBar>(F<Control>("usXtraProgressControl"), "progressBar");
+                        bar = b.Value + "/" + b.Maximum;
                         Harness.Field<Button>(Banner(), "actionButton").PerformClick();
                     }));
             }
             finally
             {
-                Harness.Run("msiexec", "/seed \"" + Harness.Catalogue + "\"");
+                EngineTests.Seed();
                 typeof(UpdateServicePresenter).GetField("rebootRequested", BindingFlags.NonPublic | BindingFlags.Instance)
                     .SetValue(Harness.Get<IUpdateServicePresenter>(), false);
             }
@@ -60,7 +62,7 @@ namespace UpdateService.Tests
             Assert.Contains("shutdown", Harness.Log().Substring(start));
             Assert.Contains(texts, t => t.StartsWith("Downloading update 1 of 3"));
             Assert.Contains(string.Format(R.CurrentUncompressingStatus, 3, 3), texts);
-            Assert.Contains(R.Downloading_Initializing, texts);
+            Assert.Equal("3/3", bar);
         }
 
         [Fact]
@@ -69,7 +71,7 @@ namespace UpdateService.Tests
             int start = Fresh();
             if (Directory.Exists(UpdateConstants.CacheDirectory))
             {
-                // The downloads to come keep the worker busy until Cancel.
+                // Downloads keep the worker busy until Cancel.
                 Directory.Delete(UpdateConstants.CacheDirectory, true);
             }
             Ui.Window(
@@ -84,7 +86,7 @@ namespace UpdateService.Tests
         [Fact]
         public void ACriticalNotificationStopsTheInstall()
         {
-            int start = Harness.Log().Length;
+            int start = Fresh();
             bool progress = true;
             Ui.Window(
                 Listed,
@@ -122,7 +124,7 @@ namespace UpdateService.Tests
         [InlineData(true)]
         public void TheBannerOffersTheNewerUpdateServiceAndItsButtonInstallsIt(bool required)
         {
-            int start = Harness.Log().Length;
+            int start = Fresh();
             string catalogue = File.ReadAllText(Harness.Catalogue);
             File.WriteAllText(Harness.Catalogue, catalogue.Replace("Required=\"false\"", "Required=\"" + required.ToString().ToLower() + "\""));
             string banner = null;
