@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TELRAVIK.UpdateWizard.Common;
 using TELRAVIK.UpdateWizard.UpdateView;
@@ -13,7 +16,7 @@ namespace UpdateService.Tests
 {
     public class ChooseUpdatesTests
     {
-        private const string Vision = "Vision Toolkit 2.1", Analysis = "Analysis Runtime 3.2", Pack = "Motion Module Service Pack 1 1.3";
+        private const string Vision = "Vision Toolkit 2.1", Analysis = "Analysis Runtime 3.2", Pack = "Motion Module Service Pack 1 1.3", Hotfix = "Motion Module Hotfix 1.2.1";
 
         [Fact]
         public void UserChecksRowsAndSelectsAllOrNoneWithPrompts()
@@ -26,38 +29,74 @@ namespace UpdateService.Tests
                     Assert.True(W<Control>("installButton").Enabled);
                     Grid().CurrentCell = Row("DAQ Driver 2.0").Cells[2];
                     Assert.Contains(Resources.SspServiceNotFound, Description());
-                    Check("DAQ Driver 2.0", true);
+                    Click("DAQ Driver 2.0");
                     Assert.False(IsChecked("DAQ Driver 2.0"));
+                    Later(Pack);
+                }),
+                Ui.Answer(string.Format(Resources.DisallowedUpdatesMessage, Pack), DialogResult.Cancel),
+                Ui.Until(() => !IsChecked(Pack)),
+                Ui.Do(() => Later(Analysis, 2)),
+                Ui.Until(() => Grid().CurrentRow == Row(Analysis)),
+                Ui.Do(() =>
+                {
+                    Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Modal);
+                    Assert.True(!IsChecked(Pack) && IsChecked(Hotfix));
                     Menu("selectAllBarButtonItem");
                     Assert.Equal(Status(5, 1671168), Label());
-                    Check(Pack, false);
-                    Later(Pack, true);
+                    Menu("selectNoneBarButtonItem");
+                    Later(Pack);
                 }),
-                Ui.Answer(string.Format(Resources.DisallowedUpdatesMessage, Pack), DialogResult.OK),
-                Ui.Until(() => !IsChecked("Motion Module Hotfix 1.2.1")),
+                Ui.Until(() => IsChecked(Pack)),
+                Ui.Do(() => Later(Hotfix)),
+                Ui.Answer(string.Format(Resources.DisallowedUpdatesMessage, Hotfix), DialogResult.OK),
+                Ui.Until(() => !IsChecked(Pack)),
                 Ui.Do(() =>
                 {
                     Menu("selectNoneBarButtonItem");
                     Assert.Equal(Resources.NoItemsSelectedStatus, Label());
                     Assert.False(W<Control>("installButton").Enabled);
-                    Later(Vision, true);
+                    Later(Vision);
                 }),
                 Ui.Answer(string.Format(Resources.RequiredUpdatesMessage, Vision), DialogResult.Cancel),
                 Ui.Until(() => !IsChecked(Vision)),
                 Ui.Do(() =>
                 {
                     Assert.False(IsChecked(Analysis));
-                    Later(Vision, true);
+                    Later(Vision);
                 }),
                 Ui.Answer(string.Format(Resources.RequiredUpdatesMessage, Vision), DialogResult.OK),
                 Ui.Until(() => Label() == Status(2, 720896)),
                 Ui.Do(() =>
                 {
                     Assert.True(IsChecked(Vision) && IsChecked(Analysis) && W<Control>("installButton").Enabled);
-                    Later(Analysis, false);
+                    Later(Analysis);
                 }),
                 Ui.Answer(string.Format(Resources.DependentUpdatesMessage, Analysis), DialogResult.OK),
                 Ui.Until(() => !IsChecked(Vision) && Label() == Resources.NoItemsSelectedStatus));
+        }
+
+        [Fact]
+        public void SelectNoneUnchecksAnUpdateIncludedByACheckedOne()
+        {
+            string catalogue = File.ReadAllText(Harness.Catalogue);
+            File.WriteAllText(Harness.Catalogue, catalogue.Replace("RequiresServiceContract=\"true\"", ""));
+            try
+            {
+                Ui.Window(
+                    Ui.Until(Listed),
+                    Ui.Do(() => Later("DAQ Driver 2.0")),
+                    Ui.Until(() => Row("DAQ Driver Patch 1.0.1").Cells[0].ReadOnly),
+                    Ui.Do(() =>
+                    {
+                        Menu("selectNoneBarButtonItem");
+                        Assert.False(IsChecked("DAQ Driver Patch 1.0.1"));
+                        Assert.Equal(Resources.NoItemsSelectedStatus, Label());
+                    }));
+            }
+            finally
+            {
+                File.WriteAllText(Harness.Catalogue, catalogue);
+            }
         }
 
         /// <summary>A requires R, excludes D; toggle one, answer the prompts (+ OK, - Cancel).</summary>
@@ -148,15 +187,22 @@ namespace UpdateService.Tests
             return true.Equals(Row(title).Cells[0].Value);
         }
 
-        private static void Check(string title, bool value)
+        /// <summary>A click on a row's cell (the check box unless told), as the mouse gives it to the grid.</summary>
+        private static void Click(string title, int column = 0)
         {
-            Row(title).Cells[0].Value = value;
+            DataGridView grid = Grid();
+            Rectangle cell = grid.GetCellDisplayRectangle(column, Row(title).Index, false);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+            {
+                typeof(DataGridView).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null).Invoke(grid, new object[] { e });
+            }
         }
 
-        /// <summary>Checks from the message loop, so the step ends before a prompt opens.</summary>
-        private static void Later(string title, bool value)
+        /// <summary>Clicks from the message loop, so the step ends before a prompt opens.</summary>
+        private static void Later(string title, int column = 0)
         {
-            Grid().BeginInvoke((Action)(() => Check(title, value)));
+            Grid().BeginInvoke((Action)(() => Click(title, column)));
         }
     }
 }

@@ -113,11 +113,11 @@ namespace TELRAVIK.UpdateWizard.UpdateView.ListOfUpdatesViews.GridControl
         }
 
         /// <summary>
-        /// Sets every row not disabled by inclusion; the page is not told of each row.
+        /// Sets every row (a check leaves out the rows disabled by inclusion); the page is not told of each row.
         /// </summary>
         public void CheckAllUpdates(bool check)
         {
-            foreach (DisplayUpdate update in this.updates.Where(u => !u.DisabledDueToInclusion))
+            foreach (DisplayUpdate update in this.updates.Where(u => !check || !u.DisabledDueToInclusion))
             {
                 update.Checked = check;
             }
@@ -153,13 +153,15 @@ namespace TELRAVIK.UpdateWizard.UpdateView.ListOfUpdatesViews.GridControl
 
         /// <summary>
         /// Commits a check box change at once. Mono raises no dirty-state event for a check box, so a
-        /// content click (mouse or space) commits as well.
+        /// content click (mouse or space) commits as well. The edit then ends without a second commit:
+        /// the cell shows what the page made of the check, not the click that a prompt may have undone.
         /// </summary>
         private void grid_CommitCheck(object sender, EventArgs e)
         {
             if (this.grid.IsCurrentCellInEditMode && this.grid.CurrentCell.ColumnIndex == CheckColumn)
             {
                 this.grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                this.grid.CancelEdit();
             }
         }
 
