@@ -53,9 +53,7 @@ namespace UpdateService.Tests
             }
             finally
             {
-                EngineTests.Seed();
-                typeof(UpdateServicePresenter).GetField("rebootRequested", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .SetValue(Harness.Get<IUpdateServicePresenter>(), false);
+                Restore();
             }
             Assert.Equal(3, Installs(start).Count);
             Assert.Contains(R.UserNotification_RebootRequired, banner);
@@ -84,18 +82,30 @@ namespace UpdateService.Tests
         }
 
         [Fact]
-        public void ACriticalNotificationStopsTheInstall()
+        public void ACriticalNotificationStopsTheFirstInstallOnly()
         {
             int start = Fresh();
             bool progress = true;
-            Ui.Window(
-                Listed,
-                Click("installButton"),
-                Ui.Answer(R.IncompatibilitiesPrompt_Critical, DialogResult.OK),
-                () => clicked,
-                Ui.Do(() => progress = F<Control>("usXtraProgressControl").Visible));
+            int stopped = -1;
+            try
+            {
+                Ui.Window(
+                    Listed,
+                    Click("installButton"),
+                    Ui.Answer(R.IncompatibilitiesPrompt_Critical, DialogResult.OK),
+                    () => clicked,
+                    Ui.Do(() => progress = F<Control>("usXtraProgressControl").Visible),
+                    Ui.Do(() => stopped = Installs(start).Count),
+                    Click("installButton"),
+                    () => clicked && !Names().Contains("DAQ Driver Patch"));
+            }
+            finally
+            {
+                Restore();
+            }
             Assert.False(progress);
-            Assert.Empty(Installs(start));
+            Assert.Equal(0, stopped);
+            Assert.Contains(Installs(start), l => l.Contains("DAQ-1.0.1"));
         }
 
         [Fact]
@@ -168,6 +178,14 @@ namespace UpdateService.Tests
         {
             ServiceStateTests.Set(Registry.CurrentUser, "SeenNotifications", null);
             return Harness.Log().Length;
+        }
+
+        /// <summary>The seeded products again, and no restart pending.</summary>
+        private static void Restore()
+        {
+            EngineTests.Seed();
+            typeof(UpdateServicePresenter).GetField("rebootRequested", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(Harness.Get<IUpdateServicePresenter>(), false);
         }
 
         private static List<string> Installs(int start)

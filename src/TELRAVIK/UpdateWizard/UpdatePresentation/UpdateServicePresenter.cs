@@ -157,7 +157,7 @@ namespace TELRAVIK.UpdateWizard.UpdatePresentation
         }
 
         /// <summary>
-        /// Asks about notifications the user has not seen (a critical one stops) and about
+        /// Asks about notifications the user has not seen (a critical one stops once) and about
         /// elevation, then installs on a worker task and checks again when it ends.
         /// </summary>
         private void Install(List<UpdateBase> updates)
@@ -174,11 +174,13 @@ namespace TELRAVIK.UpdateWizard.UpdatePresentation
             {
                 bool critical = notifications.Exists(
                     notification => notification.Severity == NotificationSeverity.Critical);
-                if (!page.DisplayNewNotificationsMessage(critical))
+                bool goOn = page.DisplayNewNotificationsMessage(critical);
+                // The user has now been told of them: the next Install does not ask again.
+                engine.MarkNotificationsSeen(notifications);
+                if (!goOn)
                 {
                     return;
                 }
-                engine.MarkNotificationsSeen(notifications);
             }
             if (IsElevationNeeded() && !page.DisplayElevationMessage())
             {
