@@ -97,6 +97,8 @@ namespace TELRAVIK.UpdateWizard.UpdateView
                 if (report.IsErrorReportingEnabled)
                 {
                     report.LogError(location, String.Empty, e);
+                    // Sent now: the program ends after this, and no window may close to submit it.
+                    report.Submit();
                 }
 
                 ILogger logger = ObjectFactory.GetInstance<ILogger>();

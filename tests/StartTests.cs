@@ -74,7 +74,6 @@ namespace UpdateService.Tests
                 logger.Close();
                 logger.Enabled = false;
             }
-            Harness.Get<IReport>().Submit();
             Assert.Contains("ERROR: boom 42", File.ReadAllText(log));
             Assert.Contains("UpdateUIMain:ThreadHandler", File.ReadAllText(Path.Combine(Harness.Work, "reports.log")));
         }
