@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using Microsoft.Win32;
 using TELRAVIK.UpdateWizard.Common;
 using TELRAVIK.UpdateWizard.UpdateView;
@@ -38,12 +37,9 @@ namespace UpdateService.Tests
         }
 
         [Fact]
-        public void BackgroundCheckWithoutUpdatesShowsNoToast()
+        public void BackgroundCheckWithoutNewUpdatesShowsNoToast()
         {
-            string catalogue = File.ReadAllText(Harness.Catalogue);
-            XDocument empty = XDocument.Parse(catalogue);
-            empty.Root.Elements("Update").Remove();
-            empty.Save(Harness.Catalogue);
+            object displayed = Set(Registry.CurrentUser, "DisplayedUpdates", "DAQ-1.0.1;DAQ-2.0;VIS-2.1;ANA-3.2;MOT-SP1;MOT-1.2.1");
             int forms = -1;
             try
             {
@@ -51,7 +47,7 @@ namespace UpdateService.Tests
             }
             finally
             {
-                File.WriteAllText(Harness.Catalogue, catalogue);
+                Set(Registry.CurrentUser, "DisplayedUpdates", displayed);
             }
             Assert.Equal(0, forms);
         }

@@ -165,9 +165,8 @@ namespace TELRAVIK.UpdateWizard.UpdatePresentation
 
             int newUpdates = shown.FindAll(update => !update.Displayed).Count;
             PresenterLog.Log("Background check", string.Format("{0} updates, {1} new", shown.Count, newUpdates));
-            // Updates already shown are still offered, with the total (the toast's own wording
-            // covers no new ones); only no updates at all means no toast.
-            if (shown.Count == 0)
+            // Updates the user has already been shown are not offered again on their own.
+            if (newUpdates == 0)
             {
                 return false;
             }
