@@ -18,6 +18,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UpdateOptionsDialog));
             this.okButton = new DevExpress.XtraEditors.SimpleButton();
             this.cancelButton = new DevExpress.XtraEditors.SimpleButton();
+            this.helpButton = new DevExpress.XtraEditors.SimpleButton();
             this.optionsSystemTabPage = new System.Windows.Forms.TabPage();
             this.optionsSystemOptionsGroupBox = new System.Windows.Forms.GroupBox();
             this.optionsEnableUpdateServiceCheckBox = new System.Windows.Forms.CheckBox();
@@ -59,6 +60,16 @@ namespace TELRAVIK.UpdateWizard.UpdateView
             this.cancelButton.TabIndex = 2;
             this.cancelButton.Text = "Cancel";
             this.cancelButton.Click += new System.EventHandler(this.cancelButton_Click);
+            // 
+            // helpButton
+            // 
+            this.helpButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.helpButton.Location = new System.Drawing.Point(12, 174);
+            this.helpButton.Name = "helpButton";
+            this.helpButton.Size = new System.Drawing.Size(75, 23);
+            this.helpButton.TabIndex = 3;
+            this.helpButton.Text = "Help";
+            this.helpButton.Click += new System.EventHandler(this.helpButton_Click);
             // 
             // optionsSystemTabPage
             // 
@@ -246,6 +257,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView
             this.ClientSize = new System.Drawing.Size(435, 206);
             this.Controls.Add(this.optionsTabControl);
             this.Controls.Add(this.cancelButton);
+            this.Controls.Add(this.helpButton);
             this.Controls.Add(this.okButton);
             this.DoubleBuffered = true;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -272,6 +284,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView
 
         private DevExpress.XtraEditors.SimpleButton okButton;
         private DevExpress.XtraEditors.SimpleButton cancelButton;
+        private DevExpress.XtraEditors.SimpleButton helpButton;
         private System.Windows.Forms.TabPage optionsSystemTabPage;
         private System.Windows.Forms.TabPage optionsUserTabPage;
         private System.Windows.Forms.GroupBox generalGroup;

@@ -156,12 +156,11 @@ namespace TELRAVIK.UpdateWizard.UpdateView
             bool enabled = IsUpdateServiceEnabled();
             optionsEnableUpdateServiceCheckBox.Checked = enabled;
 
-            // A disabled service locks the whole schedule group, including the periodic checkbox.
-            // Nothing in this class enables that checkbox again, so it stays disabled for the life
-            // of this dialog instance.
+            // A disabled service locks the whole schedule group, including the periodic checkbox;
+            // an enabled one frees that checkbox again, as the window reuses this dialog.
+            optionsEnableScheduledChecking.Enabled = enabled;
             if (!enabled)
             {
-                optionsEnableScheduledChecking.Enabled = false;
                 ChangeScheduleGroupBoxStatus(false);
             }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -60,7 +59,7 @@ namespace UpdateService.Tests
             {
                 Ui.Window(Ui.Until(Listed), open, opened,
                     Ui.Do(() => shown.AddRange(new[] { Schedule(), Schedule(5, 6, 1) })), Ok, Closed, open, opened,
-                    Ui.Do(() => Raise(Ui.Main<UpdateOptionsDialog>(), "OnHelpRequested", new HelpEventArgs(Point.Empty))),
+                    Ui.Do(() => Press("helpButton")),
                     Logged("::/US_UpdateOptionsDialog.html"), Ui.Do(() => shown.Add(Schedule())),
                     Ui.Do(() => C<CheckBox>("optionsEnableScheduledChecking").Checked = false), Cancel,
                     Ui.Answer(Resources.PreferencesChangeDetectedMessage, DialogResult.No, seen), NextTick(), Ok, Closed);
@@ -77,18 +76,20 @@ namespace UpdateService.Tests
         }
 
         [Fact]
-        public void SystemTabTogglesServiceUnlessLocked()
+        public void SystemTabTogglesServiceUnlessLockedAndPeriodicCheckingFollows()
         {
             var seen = new List<string>();
+            Func<bool> open = Post(() => Menu("preferencesBarButtonItem")), opened = () => !Closed();
+            Func<bool> periodic = () => C<CheckBox>("optionsEnableScheduledChecking").Enabled;
             SiteMode(SiteAdminModes.LockedPreferences);
             try
             {
                 Open(Ui.Do(() => Assert.False(C<CheckBox>(Service).Enabled)));
                 SiteMode(SiteAdminModes.None);
-                Open(Ui.Do(() => C<CheckBox>(Service).Checked = false), Ok, Ui.Answer(Resources.UpdateServiceDisableWarning, DialogResult.OK, seen), Closed);
-                Assert.True(UpdateConstants.LocalAdminDisable);
-                Open(Ui.Do(() => C<CheckBox>(Service).Checked = true), Ok, Closed);
-                Assert.False(UpdateConstants.LocalAdminDisable);
+                Ui.Window(Ui.Until(Listed), open, opened, Ui.Do(() => C<CheckBox>(Service).Checked = false), Ok,
+                    Ui.Answer(Resources.UpdateServiceDisableWarning, DialogResult.OK, seen), Closed, NextTick(), open, opened,
+                    Ui.Do(() => Assert.True(UpdateConstants.LocalAdminDisable && !periodic())), Ui.Do(() => C<CheckBox>(Service).Checked = true), Ok, Closed, NextTick(),
+                    open, opened, Ui.Do(() => Assert.True(!UpdateConstants.LocalAdminDisable && periodic())));
                 Assert.Single(seen);
             }
             finally
