@@ -15,6 +15,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView
     {
         private const string helpFileDirectory = @"Documentation";
         private readonly string helpFileLocation;
+        private static Form helpForm;
  
         public HelpLauncher()
         {
@@ -54,14 +55,17 @@ namespace TELRAVIK.UpdateWizard.UpdateView
         }
  
         /// <summary>
-        /// Each call builds a new hidden form whose handle is created, so the help window is
-        /// parented to it instead of the caller's control.
+        /// The first call builds a hidden form whose handle is created, and later calls reuse it, so
+        /// the help window is parented to it instead of the caller's control.
         /// </summary>
         private static Form GetHelpForm()
         {
-            Form newForm = new Form();
-            newForm.CreateControl();
-            return newForm;
+            if (helpForm == null)
+            {
+                helpForm = new Form();
+                helpForm.CreateControl();
+            }
+            return helpForm;
         }
 }
 }

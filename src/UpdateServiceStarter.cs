@@ -132,6 +132,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView
             ToastDialog toastDlg = new ToastDialog(toastBody);
             // Modal, so the caller is held until the user answers the toast.
             DialogResult result = toastDlg.ShowDialog();
+            toastDlg.Dispose();
 
             checkLater = (result == DialogResult.Ignore);
 

@@ -290,8 +290,6 @@ namespace TELRAVIK.UpdateWizard.UpdateView
         /// </summary>
         public void ShowProgressView(bool marquee)
         {
-            // HideUserNotification also collapses row 1 to zero height, so the progress row has to
-            // be resized after this call, not before it.
             HideUserNotification();
             HideListOfUpdates();
             usXtraProgressControl.Visible = true;
@@ -417,8 +415,8 @@ namespace TELRAVIK.UpdateWizard.UpdateView
 
         public void HideUserNotification()
         {
-            this.tableLayoutPanel1.RowStyles[1].SizeType = System.Windows.Forms.SizeType.Absolute;
-            this.tableLayoutPanel1.RowStyles[1].Height = 0;
+            this.tableLayoutPanel1.RowStyles[0].SizeType = System.Windows.Forms.SizeType.Absolute;
+            this.tableLayoutPanel1.RowStyles[0].Height = 0;
             this.usXtraNotificationControl.Visible = false;
         }
 

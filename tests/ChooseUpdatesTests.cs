@@ -151,6 +151,17 @@ namespace UpdateService.Tests
             }));
         }
 
+        [Fact]
+        public void ARowTheUserIsNotEntitledToStartsUnchecked()
+        {
+            UsXtraGridPage page = null;
+            Ui.Run(() =>
+            {
+                page = Page("");
+                page.AddUpdate(U("L"), true, false);
+            }, Ui.Do(() => Assert.Empty(page.GetCheckedUpdates())));
+        }
+
         private static UpdateBase U(string id)
         {
             return new UpdateBase { Id = id, Name = id, Severity = "Critical" };

@@ -28,10 +28,10 @@ namespace TELRAVIK.UpdateWizard.UpdateView.ListOfUpdatesViews.GridControl
             this.DisplaySize = StringUtils.BytesToFormattedString(update.GetSizeForDisplay());
             this.severity = update.Severity;
             this.softwareType = update.SoftwareType;
-            this.updateChecked = updateChecked;
             // A user not entitled to the update gets a locked row, which Checked then keeps
             // unchecked.
             this.sspLocked = !userEntitledToUpdate;
+            this.Checked = updateChecked;
             this.DisabledDueToInclusion = false;
         }
 

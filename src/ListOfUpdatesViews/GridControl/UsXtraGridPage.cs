@@ -560,6 +560,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView.ListOfUpdatesViews.GridControl
 
             RequiredUpdatesMessage messageBox = new RequiredUpdatesMessage(message, ParentForm.Text, requiredUpdates);
             DialogResult result = messageBox.ShowDialog(ParentForm);
+            messageBox.Dispose();
 
             return result == DialogResult.OK;
         }
