@@ -17,17 +17,16 @@ namespace TELRAVIK.UpdateWizard.UpdateView
             this.options = options;
             InitializeComponent();
 
-            // The every-day entry uses 7 so it sits just past the DayOfWeek range 0 to 6. The
-            // numbers are cast straight to OptionsScheduleDays when saving, so they must match
-            // that enum.
-            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownEveryDay, 7));
-            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownSunday, 0));
-            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownMonday, 1));
-            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownTuesday, 2));
-            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownWednesday, 3));
-            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownThursday, 4));
-            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownFriday, 5));
-            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownSaturday, 6));
+            // The every-day entry sits just past the DayOfWeek range 0 to 6. The numbers are
+            // cast straight to OptionsScheduleDays when saving.
+            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownEveryDay, (int)OptionsScheduleDays.EveryDay));
+            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownSunday, (int)OptionsScheduleDays.Sunday));
+            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownMonday, (int)OptionsScheduleDays.Monday));
+            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownTuesday, (int)OptionsScheduleDays.Tuesday));
+            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownWednesday, (int)OptionsScheduleDays.Wednesday));
+            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownThursday, (int)OptionsScheduleDays.Thursday));
+            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownFriday, (int)OptionsScheduleDays.Friday));
+            dayDropDown.Items.Add(new DropDownItem(DisplayResources.DayDropDownSaturday, (int)OptionsScheduleDays.Saturday));
             
             // The first entry stands for midnight and uses 0, matching DateTime.Hour, so the list
             // covers 0 to 23.
@@ -56,15 +55,15 @@ namespace TELRAVIK.UpdateWizard.UpdateView
             hourDropDown.Items.Add(new DropDownItem(DisplayResources.HourDropDown22, 22));
             hourDropDown.Items.Add(new DropDownItem(DisplayResources.HourDropDown23, 23));
 
-            updateActionsDropDown.Items.Add(new DropDownItem(DisplayResources.UpdateActionsDropDown_All, 0));
-            updateActionsDropDown.Items.Add(new DropDownItem(DisplayResources.UpdateActionsDropDown_Critical, 1));
+            updateActionsDropDown.Items.Add(new DropDownItem(DisplayResources.UpdateActionsDropDown_All, (int)OptionsUpdateSelection.All));
+            updateActionsDropDown.Items.Add(new DropDownItem(DisplayResources.UpdateActionsDropDown_Critical, (int)OptionsUpdateSelection.Critical));
 
             // These defaults are placeholders; LoadInformation replaces them when the dialog
             // loads. Setting them here still fires SelectedIndexChanged, which is why
             // LoadInformation clears the modified flag and disables OK at the end.
             SetDropDownItem(dayDropDown, (int)DateTime.Now.DayOfWeek);
             SetDropDownItem(hourDropDown, DateTime.Now.Hour);
-            SetDropDownItem(updateActionsDropDown, 1);
+            SetDropDownItem(updateActionsDropDown, (int)OptionsUpdateSelection.Critical);
             Localizer.Localize(this);
         }
 
@@ -96,16 +95,16 @@ namespace TELRAVIK.UpdateWizard.UpdateView
                 switch (taskInfo.Frequency)
                 {
                     case ScheduledExecutionFrequency.Daily:
-                        SetDropDownItem(dayDropDown, 7);
+                        SetDropDownItem(dayDropDown, (int)OptionsScheduleDays.EveryDay);
                         break;
                     case ScheduledExecutionFrequency.Weekly:
                         // A weekly task keeps its weekday in the execution date, and DayOfWeek
                         // numbers Sunday as 0, which matches the day items. Any frequency other
-                        // than weekly falls back to the every-day item (7).
+                        // than weekly falls back to the every-day item.
                         SetDropDownItem(dayDropDown, (int)taskInfo.ExecutionDate.DayOfWeek);
                         break;
                     default:
-                        SetDropDownItem(dayDropDown,7);
+                        SetDropDownItem(dayDropDown, (int)OptionsScheduleDays.EveryDay);
                         break;
                 }
                 SetDropDownItem(hourDropDown, taskInfo.ExecutionDate.Hour);

@@ -79,15 +79,15 @@ namespace TELRAVIK.UpdateWizard.UpdateView
 
         public void RunMainWindow()
         {
-            IUpdateServiceView starterWindow = ObjectFactory.GetInstance<IUpdateServiceView>();
+            IUpdateServiceView mainWindow = ObjectFactory.GetInstance<IUpdateServiceView>();
             // Blocks on the main window's message loop until it closes; the resolved view must be
             // a Form or the cast throws.
-            Application.Run((Form)starterWindow);
+            Application.Run((Form)mainWindow);
         }
 
-        public void StartUpdateService(ICommandLine line, bool isSingleInstance)
+        public void StartUpdateService(ICommandLine line, bool isPrimary)
         {
-            presenter.StartUpdateService(line, isSingleInstance);
+            presenter.StartUpdateService(line, isPrimary);
         }
 
         public void DisplayUnknownErrorMessage()

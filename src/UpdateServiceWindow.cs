@@ -96,47 +96,42 @@ namespace TELRAVIK.UpdateWizard.UpdateView
         {
             Common.IUrlLauncher urlLauncher = StructureMap.ObjectFactory.GetInstance<Common.IUrlLauncher>();
             urlLauncher.LaunchUrl(Properties.Resources.PrivacyPolicyUrl);
-            return;
         }
 
         public void EnableUIElements(UpdatePresentation.UIElements elements)
         {
-            this.installButton.Visible = ((elements & TELRAVIK.UpdateWizard.UpdatePresentation.UIElements.InstallButton) == 0)
-                ? false : true;
+            this.installButton.Visible = (elements & UpdatePresentation.UIElements.InstallButton) != 0;
             this.selectedItemStatusLabel.Visible =
-                ((elements & TELRAVIK.UpdateWizard.UpdatePresentation.UIElements.StatusLabel) == 0) ? false : true;
+                (elements & UpdatePresentation.UIElements.StatusLabel) != 0;
             this.cancelButton.Visible =
-                ((elements & TELRAVIK.UpdateWizard.UpdatePresentation.UIElements.CancelButton) == 0) ? false : true;
+                (elements & UpdatePresentation.UIElements.CancelButton) != 0;
 
             this.checkForUpdatesBarButtonItem.Enabled =
-                ((elements & TELRAVIK.UpdateWizard.UpdatePresentation.UIElements.CheckForUpdatesButton) == 0)
-                ? false : true;
+                (elements & UpdatePresentation.UIElements.CheckForUpdatesButton) != 0;
             this.exportListBarButtonItem.Enabled =
-                ((elements & TELRAVIK.UpdateWizard.UpdatePresentation.UIElements.ExportListButton) == 0)
-                ? false : true;
+                (elements & UpdatePresentation.UIElements.ExportListButton) != 0;
             this.preferencesBarButtonItem.Enabled =
-                ((elements & TELRAVIK.UpdateWizard.UpdatePresentation.UIElements.PreferencesButton) == 0)
-                ? false : true;
+                (elements & UpdatePresentation.UIElements.PreferencesButton) != 0;
             this.selectAllBarButtonItem.Enabled =
-                ((elements & TELRAVIK.UpdateWizard.UpdatePresentation.UIElements.SelectAll) == 0) ? false : true;
+                (elements & UpdatePresentation.UIElements.SelectAll) != 0;
             this.selectNoneBarButtonItem.Enabled =
-                ((elements & TELRAVIK.UpdateWizard.UpdatePresentation.UIElements.SelectNone) == 0) ? false : true;
+                (elements & UpdatePresentation.UIElements.SelectNone) != 0;
 
             this.editBarSubItem.Enabled =
-                ((elements & TELRAVIK.UpdateWizard.UpdatePresentation.UIElements.EditMenu) == 0) ? false : true;
+                (elements & UpdatePresentation.UIElements.EditMenu) != 0;
 
             // While the Edit menu is enabled, its three items follow only the ItemsDisplayed flag
             // and their own flags are overwritten. For example, EditMenu | ItemsDisplayed enables
             // Select All even without the SelectAll flag. Their own flags count only while the
             // Edit menu is disabled.
-            if (this.editBarSubItem.Enabled == true)
+            if (this.editBarSubItem.Enabled)
             {
                 this.exportListBarButtonItem.Enabled =
-                    ((elements & TELRAVIK.UpdateWizard.UpdatePresentation.UIElements.ItemsDisplayed) == 0) ? false : true;
+                    (elements & UpdatePresentation.UIElements.ItemsDisplayed) != 0;
                 this.selectAllBarButtonItem.Enabled =
-                    ((elements & TELRAVIK.UpdateWizard.UpdatePresentation.UIElements.ItemsDisplayed) == 0) ? false : true;
+                    (elements & UpdatePresentation.UIElements.ItemsDisplayed) != 0;
                 this.selectNoneBarButtonItem.Enabled =
-                    ((elements & TELRAVIK.UpdateWizard.UpdatePresentation.UIElements.ItemsDisplayed) == 0) ? false : true;
+                    (elements & UpdatePresentation.UIElements.ItemsDisplayed) != 0;
             }
         }
 
@@ -148,7 +143,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView
             // keeps its current state, which the designer sets to disabled.
             if (accessModeChecker.IsEnabled())
             {
-                this.installButton.Enabled = (count > 0) ? true : false;
+                this.installButton.Enabled = count > 0;
             }
             // A count of zero or less always shows the no-items text, whatever the size. For
             // example, count 3 with size 0 gives MultipleItemsSelectedNoSizeStatus with 3.
@@ -240,7 +235,6 @@ namespace TELRAVIK.UpdateWizard.UpdateView
         {
             Common.IUrlLauncher urlLauncher = StructureMap.ObjectFactory.GetInstance<Common.IUrlLauncher>();
             urlLauncher.LaunchUrl(Properties.Resources.DriversAndUpdatesUrl);
-            return;
         }
 
         public TELRAVIK.UpdateWizard.UpdatePresentation.IUpdateServicePresenter Presenter
@@ -306,12 +300,12 @@ namespace TELRAVIK.UpdateWizard.UpdateView
             usXtraProgressControl.ProgressText = text;
         }
 
-        public void UpdateProgressText(Common.ProgressStatus text)
+        public void UpdateProgressText(Common.ProgressStatus status)
         {
             string statusText = string.Empty;
             // Any status not listed leaves statusText empty and clears the progress text. The
             // installing-initializing status reuses the Downloading_Initializing resource.
-            switch (text)
+            switch (status)
             {
                 case Common.ProgressStatus.Downloading_CheckingWeb:
                     statusText = Properties.Resources.CheckingForUpdates_CheckingWeb;

@@ -26,7 +26,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView
         public static Image GetSectionIconForUpdate(UpdateBase update)
         {
             // Only urgent updates get a section icon; every other severity returns null.
-            return (!(update.Severity == "Urgent")) ? null : Resources.Urgent;
+            return update.Severity == "Urgent" ? Resources.Urgent : null;
         }
 
         public static string GetSectionTitleForUpdate(UpdateBase update)

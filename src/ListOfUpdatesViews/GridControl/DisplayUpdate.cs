@@ -73,7 +73,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView.ListOfUpdatesViews.GridControl
             set
             {
                 // A locked row can never be checked, whatever value is assigned.
-                this.updateChecked = this.sspLocked  ? false : value;
+                this.updateChecked = !this.sspLocked && value;
             }
         }
 

@@ -193,7 +193,7 @@ namespace TELRAVIK.UpdateWizard.UpdateView.ListOfUpdatesViews.GridControl
         /// <summary>
         /// Displaying warning messages is not done in the grid control, so do nothing and return false.
         /// </summary>
-        public bool DisplayWarningMessages(IEnumerable<Notification> enumerable)
+        public bool DisplayWarningMessages(IEnumerable<Notification> notifications)
         {
             return false;
         }
@@ -526,20 +526,14 @@ namespace TELRAVIK.UpdateWizard.UpdateView.ListOfUpdatesViews.GridControl
             ignoreCheckEvent++;
             try
             {
-                bool refresh = false;
-
                 foreach (DisplayUpdate updateControl in usXtraGridView1.GetDisplayUpdates())
                 {
                     // The counter keeps ItemChecked from firing once for each row changed here.
                     if (updateControl.UpdateBase.Id.Equals(update.Id))
                     {
                         updateControl.Checked = checkState;
-                        // Refresh causes a modifier failure exception if called too early.
                     }
                 }
-
-                if (refresh)
-                    usXtraGridView1.RefreshData();
             }
             finally
             {

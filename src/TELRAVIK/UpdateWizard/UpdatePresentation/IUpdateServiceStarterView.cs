@@ -10,7 +10,7 @@ namespace TELRAVIK.UpdateWizard.UpdatePresentation
     public interface IUpdateServiceStarterView
     {
         /// <summary>Blocks until the run is over.</summary>
-        void StartUpdateService(ICommandLine line, bool isSingleInstance);
+        void StartUpdateService(ICommandLine line, bool isPrimary);
         /// <summary>Blocks until the main window closes.</summary>
         void RunMainWindow();
         void DisplayAnotherInstanceRunningMessage();
