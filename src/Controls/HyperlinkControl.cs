@@ -13,20 +13,8 @@ namespace TELRAVIK.UpdateWizard.UpdateView.Controls
     /// </summary>
     public class HyperlinkControl : LabelControl
     {
-        private EventHandler ClickHyperlinkEvent;
-
         [Description("Occurs when the hyperlink is clicked."), Category("Action")]
-        public event EventHandler ClickHyperlink
-        {
-            add
-            {
-                this.ClickHyperlinkEvent += value;
-            }
-            remove
-            {
-                this.ClickHyperlinkEvent -= value;
-            }
-        }
+        public event EventHandler ClickHyperlink;
 
         public HyperlinkControl()
         {
@@ -51,9 +39,9 @@ namespace TELRAVIK.UpdateWizard.UpdateView.Controls
         /// </summary>
         protected virtual void OnClickHyperlink(EventArgs e)
         {
-            if (this.ClickHyperlinkEvent != null)
+            if (this.ClickHyperlink != null)
             {
-                this.ClickHyperlinkEvent(this, e);
+                this.ClickHyperlink(this, e);
             }
         }
 
